@@ -1,13 +1,13 @@
 using UnityEngine;
 
 // The host's part: makes the objects and sends them the mouse events read from standard input.
-var piece = new GameObject { new Rigidbody2D(), new Draggable { centers = new[] { new Vector2(1, 0), new Vector2(3, 2) } } };
+var piece = new GameObject(new Rigidbody2D(), new Draggable { centers = new[] { new Vector2(1, 0), new Vector2(3, 2) } });
 piece.transform.position = new Vector3(2, 2, 0);
 var objects = new Dictionary<string, GameObject>
 {
   ["piece"] = piece,
-  ["exit"] = new GameObject { new Exiter() },
-  ["level"] = new GameObject { new LevelSelector { destScene = "Level1" } },
+  ["exit"] = new GameObject(new Exiter()),
+  ["level"] = new GameObject(new LevelSelector { destScene = "Level1" }),
 };
 string line;
 while ((line = Console.ReadLine()) != null)

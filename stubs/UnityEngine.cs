@@ -1,6 +1,5 @@
 // A plain stand-in for the Unity engine: only what the scripts and the host call.
 global using Mathf = System.MathF;
-using System.Collections;
 using System.Reflection;
 
 namespace UnityEngine
@@ -51,18 +50,20 @@ namespace UnityEngine
     public void AddTorque(float torque) => this.angularVelocity += torque;
   }
 
-  public class GameObject : IEnumerable
+  public class GameObject
   {
     public Transform transform = new();
-    List<Component> components = new();
+    Component[] components;
 
-    public void Add(Component component)
+    public GameObject(params Component[] components)
     {
-      component.gameObject = this;
-      this.components.Add(component);
+      this.components = components;
+      foreach (var component in components)
+      {
+        component.gameObject = this;
+      }
     }
 
-    public IEnumerator GetEnumerator() => this.components.GetEnumerator();
     public T GetComponent<T>() => this.components.OfType<T>().First();
 
     // Calls each component's named method, private as Unity's are.
