@@ -10,6 +10,8 @@ namespace UnityEngine
     public static Vector2 operator -(Vector2 a, Vector2 b) => new(a.x - b.x, a.y - b.y);
     public static Vector2 operator *(Vector2 v, float k) => new(v.x * k, v.y * k);
     public static explicit operator Vector2(Vector3 v) => new(v.x, v.y);
+    public static implicit operator Vector3(Vector2 v) => new(v.x, v.y, 0);
+    public float magnitude => Mathf.Sqrt(x * x + y * y);
     public override string ToString() => $"({x}, {y})";
   }
 

@@ -50,6 +50,11 @@ public class Draggable : MonoBehaviour
 
   bool Settle()
   {
+    // Go to the nearest center
+    if (centers.Length > 0)
+    {
+      this.transform.position = centers.OrderBy(center => (center - (Vector2)this.transform.position).magnitude).First();
+    }
     return false;
   }
 
