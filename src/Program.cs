@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 // The host's part: makes the objects and sends them the mouse events read from standard input.

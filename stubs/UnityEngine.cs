@@ -1,5 +1,7 @@
 // A plain stand-in for the Unity engine: only what the scripts and the host call.
 global using Mathf = System.MathF;
+using System;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
